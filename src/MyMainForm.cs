@@ -1429,6 +1429,63 @@ using System.Runtime.InteropServices;
 		}
 
 		/// <summary>
+		/// Reads one 512K body from offset, cut the way Change cuts its input, and gives one
+		/// character per test label: '2' when the data is shorter than the size, '1' when a byte
+		/// past the size is not 0xFF, '3' when it fits, '0' for a slot the platform doesn't use.
+		/// From 524288 the EEPROM slot stands for the DSLink block read there.
+		/// </summary>
+		private string Test(int offset)
+		{
+			int lengthInput, lastData;
+			byte[] bytesInput;
+			int[] testSizes;
+			string strFlag = "";
+			try
+			{
+				using(FileStream fi = new FileStream(txtBoxInput.Text, FileMode.Open, FileAccess.Read))
+				{
+					lengthInput = (int)fi.Length - offset;
+					if(lengthInput > 524288)
+						lengthInput = 524288;
+					if(lengthInput < 524288 && lengthInput > 262144)
+						lengthInput = 262144;
+					else if(lengthInput < 262144 && lengthInput > 131072)
+						lengthInput = 131072;
+					if(lengthInput <= 0)
+						return "000000";
+					fi.Seek(offset, SeekOrigin.Begin);
+					bytesInput = new BinaryReader(fi).ReadBytes(lengthInput);
+				}
+			}
+			catch
+			{
+				ShowMessage(myMessage("strMgeReadError"));
+				return "000000";
+			}
+			for(lastData = bytesInput.Length - 1; lastData >= 0 && bytesInput[lastData] == 255; lastData--);
+			if(rdoBtnGBA.Checked)
+				testSizes = new int[] {512, 8192, 65536, 131072};
+			else
+				testSizes = new int[] {512, 8192, 65536, 262144, 524288};
+			foreach(int testSize in testSizes)
+			{
+				if(bytesInput.Length < testSize)
+					strFlag += "2";
+				else if(lastData >= testSize)
+					strFlag += "1";
+				else
+					strFlag += "3";
+			}
+			if(rdoBtnGBA.Checked)
+				strFlag += "00";
+			else if(offset > 0)
+				strFlag += "3";
+			else
+				strFlag += "0";
+			return strFlag;
+		}
+
+		/// <summary>
 		/// The form opens in NDS mode, where 128K is not allowed, so 256K is the starting size.
 		/// </summary>
 		private void MyMainForm_Load(object sender, System.EventArgs e)
