@@ -1166,18 +1166,18 @@ using System.Runtime.InteropServices;
 			tempFileName = tempFileName.Replace("_SC_out.sav","_out.sav");
 			tempFileName = tempFileName.Replace("_AK_out.sav","_out.sav");
 
-			// The NDS and GBA groups each keep their own checked button. Formats that appear in
-			// both groups are therefore paired with the platform choice. If no target is checked,
+			// The NDS and GBA groups each keep their own checked button. Every target is therefore
+			// paired with the platform choice. If no target is checked,
 			// the name keeps "_out.sav".
-			if(rdoBtnR4.Checked)
+			if(rdoBtnNDS.Checked && rdoBtnR4.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_R4.sav");
 			else if(rdoBtnNDS.Checked && rdoBtnSC.Checked || rdoBtnGBA.Checked && rdoBtnGBASC.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_SC.nds.sav");
-			else if(rdoBtnAK.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnAK.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_AK.nds.sav");
 			else if(rdoBtnNDS.Checked && rdoBtnOther.Checked || rdoBtnGBA.Checked && rdoBtnGBAOther.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_Other.sav");
-			else if(rdoBtnDSLink.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnDSLink.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_DSLink.sav");
 			else if(rdoBtnNDS.Checked && rdoBtnM3.Checked || rdoBtnGBA.Checked && rdoBtnGBAM3.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_M3.dat");
@@ -1185,13 +1185,13 @@ using System.Runtime.InteropServices;
 				tempFileName = tempFileName.Replace("_out.sav","_G6.0.sav");
 			else if(rdoBtnNDS.Checked && rdoBtnEZ4.Checked || rdoBtnGBA.Checked && rdoBtnGBAEZ4.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_EZ4.sav");
-			else if(rdoBtnEZ5.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnEZ5.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_EZ5.sav");
-			else if(rdoBtnSCDS.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnSCDS.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_SCDS.sav");
-			else if(rdoBtnDSGBA.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnDSGBA.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_DSGBA.sav");
-			else if(rdoBtnEWIN2.Checked)
+			else if(rdoBtnNDS.Checked && rdoBtnEWIN2.Checked)
 				tempFileName = tempFileName.Replace("_out.sav","_EWIN2.sav");
 			return tempFileName;
 		}
@@ -1212,7 +1212,7 @@ using System.Runtime.InteropServices;
 			grpBoxSize.Enabled = boolOnOff;
 			grpBoxLanguage.Enabled = boolOnOff;
 
-			if(rdoBtnM3.Checked || rdoBtnGBAM3.Checked)
+			if((rdoBtnNDS.Checked && rdoBtnM3.Checked) || (rdoBtnGBA.Checked && rdoBtnGBAM3.Checked))
 				grpBoxM3Adding.Enabled = boolOnOff;
 			else
 				grpBoxM3Adding.Enabled = false;
@@ -1742,7 +1742,7 @@ using System.Runtime.InteropServices;
 					isDSLinkEEPROM = IsDSLink(fi, bw);
 				}
 				lengthMax = LengthMax();
-				if(rdoBtnDSLink.Checked)
+				if(rdoBtnNDS.Checked && rdoBtnDSLink.Checked)
 					lengthOutput = lengthMax + lengthDSLink;
 				else if((rdoBtnNDS.Checked && rdoBtnM3.Checked) || (rdoBtnGBA.Checked && rdoBtnGBAM3.Checked))
 					lengthOutput = lengthMax + lengthM3;
@@ -1797,7 +1797,7 @@ using System.Runtime.InteropServices;
 
 				if((rdoBtnNDS.Checked && rdoBtnM3.Checked) || (rdoBtnGBA.Checked && rdoBtnGBAM3.Checked))
 					M3Adding(fo);
-				else if(rdoBtnDSLink.Checked)
+				else if(rdoBtnNDS.Checked && rdoBtnDSLink.Checked)
 					DSLinkAdding(fo);
 				fo.Close();
 				ShowMessage(myMessage("strMgeChangeOk") + "\n");
