@@ -1131,7 +1131,7 @@ using System.Runtime.InteropServices;
 			txtBoxOutput.Text = strTempFileName;
 			if((txtBoxInput.Text) == (txtBoxOutput.Text))
 			{
-				if(rdoBtnM3.Checked)
+				if((rdoBtnNDS.Checked && rdoBtnM3.Checked) || (rdoBtnGBA.Checked && rdoBtnGBAM3.Checked))
 					txtBoxOutput.Text = txtBoxOutput.Text + ".dat";
 				else
 					txtBoxOutput.Text = txtBoxOutput.Text + ".sav";
@@ -1163,6 +1163,7 @@ using System.Runtime.InteropServices;
 			tempFileName = tempFileName.Replace("_EZ5_out.sav","_out.sav");
 			tempFileName = tempFileName.Replace("_SCDS_out.sav","_out.sav");
 			tempFileName = tempFileName.Replace("_DSGBA_out.sav","_out.sav");
+			tempFileName = tempFileName.Replace("_EWIN2_out.sav","_out.sav");
 			tempFileName = tempFileName.Replace("_SC_out.sav","_out.sav");
 			tempFileName = tempFileName.Replace("_AK_out.sav","_out.sav");
 
