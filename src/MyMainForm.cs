@@ -1650,6 +1650,7 @@ using System.Runtime.InteropServices;
 			{
 				ShowMessage(myMessage("strMgeError") + "\n");
 				MessageBox.Show(myMessage("strM3AddError"), "Garravel");
+				throw;
 			}
 
 		}
@@ -1693,6 +1694,7 @@ using System.Runtime.InteropServices;
 			{
 				ShowMessage(myMessage("strMgeError") + "\n");
 				MessageBox.Show (myMessage("strDSLinkAddError"), "Garravel");
+				throw;
 			}
 		}
 
@@ -1727,12 +1729,14 @@ using System.Runtime.InteropServices;
 			int i, lengthInput, lengthMax, lengthOutput;
 			bool isDSLinkFile = false;
 			bool isDSLinkEEPROM = false;
+			FileStream fi = null;
+			FileStream fo = null;
 			ClearMessage();
 			try
 			{
 				myAllControl(false);
-				FileStream fi = new FileStream(txtBoxInput.Text, FileMode.Open, FileAccess.Read);
-				FileStream fo = new FileStream(txtBoxOutput.Text, FileMode.Create);
+				fi = new FileStream(txtBoxInput.Text, FileMode.Open, FileAccess.Read);
+				fo = new FileStream(txtBoxOutput.Text, FileMode.Create);
 				lengthInput = (int)fi.Length;
 				BinaryReader br = new BinaryReader(fi);
 				BinaryWriter bw = new BinaryWriter(fo);
@@ -1810,8 +1814,12 @@ using System.Runtime.InteropServices;
 			}
 			finally
 			{
-				// Controls are re-enabled whether or not the conversion threw.
+				// Controls are re-enabled and the streams closed whether or not the conversion threw.
 				myAllControl(true);
+				if(fi != null)
+					fi.Close();
+				if(fo != null)
+					fo.Close();
 			}
 		}
 		#endregion
