@@ -1585,8 +1585,7 @@ using System.Runtime.InteropServices;
 			{
 				FileInfo inFileInfo = new FileInfo(dialogOpenROM.FileName);
 				txtBoxLongName.Text = inFileInfo.Name;
-				string strTmeName = ToShortPathName(inFileInfo.Name.ToString());
-				txtBoxShortName.Text = strTmeName;
+				txtBoxShortName.Text = ToShortPathName(inFileInfo.Name);
 			}
 		}
 
@@ -1828,8 +1827,7 @@ using System.Runtime.InteropServices;
 		public static string ToShortPathName(string longName)
 		{
 			StringBuilder s = new StringBuilder(256);
-			int iLen = s.Capacity;
-			int result = GetShortPathName(longName, s, iLen);
+			GetShortPathName(longName, s, s.Capacity);
 			return s.ToString();
 		}
 		#endregion
