@@ -1626,12 +1626,12 @@ using System.Runtime.InteropServices;
 					swtxt.Write("BOOT" + (char)0 + strshortname);
 					ShowMessage("2");
 					for(i = (int)sro.Length; i < lengthsro + 13;i++)
-						sro.WriteByte((byte)32);
+						sro.WriteByte(32);
 					ShowMessage("3");
 					swtxt.Write(M3Format + (Char)1);
 					ShowMessage("4");
 					for(i = 0; i < 20; i++)
-						sro.WriteByte((byte)0);
+						sro.WriteByte(0);
 					ShowMessage("5");
 					swtxt.Write(txtBoxLongName.Text);
 					ShowMessage("6");
@@ -1682,7 +1682,7 @@ using System.Runtime.InteropServices;
 				ShowMessage("2");
 				for(i = lengthInput; i < lengthDSLink; i++)
 				{
-					sro.WriteByte((byte)255);
+					sro.WriteByte(255);
 				}
 
 				br.Close();
@@ -1775,7 +1775,7 @@ using System.Runtime.InteropServices;
 					// Fills from 8192 up to the clamped length. The loop below then completes the
 					// body up to the chosen size.
 					for(i = 8192; i < lengthInput; i++)
-						fo.WriteByte((byte)255);
+						fo.WriteByte(255);
 				}
 				else if(isDSLinkFile)
 				{
@@ -1794,7 +1794,7 @@ using System.Runtime.InteropServices;
 				// Pads the body up to the chosen size. When the input already fills it, nothing is
 				// written.
 				for(i = lengthInput; i < lengthMax; i++)
-					fo.WriteByte((byte)255);
+					fo.WriteByte(255);
 				ShowMessage(myMessage("strMgeOK") + "\n");
 				// The input is closed before DSLinkAdding opens the same file again.
 				fi.Close();
