@@ -1771,10 +1771,10 @@ using System.Runtime.InteropServices;
 					if(lengthMax == 512)
 						bw.Write(br.ReadBytes(512), 0, 512);
 					else
-						bw.Write(br.ReadBytes(8192), 0, 8192);
+						bw.Write(br.ReadBytes(lengthDSLink), 0, lengthDSLink);
 					// Fills from 8192 up to the clamped length. The loop below then completes the
 					// body up to the chosen size.
-					for(i = 8192; i < lengthInput; i++)
+					for(i = lengthDSLink; i < lengthInput; i++)
 						fo.WriteByte(255);
 				}
 				else if(isDSLinkFile)
